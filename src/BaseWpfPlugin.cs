@@ -106,9 +106,8 @@ namespace DJinUtils
 
         public void DestroyWindow()
         {
-            // The view model is disposed but the field is not cleared, so any later CreateChildWnd
-            // still sees it and fails until the field is reset.
             _wpfViewModel?.Dispose();
+            _wpfViewModel = null;
             _winformsControl?.Dispose();
             _winformsControl = null;
         }

@@ -15,6 +15,6 @@ namespace Solrovan.AirSchedule
     {
         public int Type { get; set; }
 
-        public IList Values { get; set; } = new ArrayList();
+        public IList Values { get; } = new ArrayList();
     }
 }

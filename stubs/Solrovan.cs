@@ -82,7 +82,7 @@ namespace Solrovan
 
     public class MediaElem : IMediaElem
     {
-        public IList Values { get; set; } = new ArrayList();
+        public IList Values { get; } = new ArrayList();
 
         /// <summary>
         /// Each attribute definition with the values the element holds for it; null for none.

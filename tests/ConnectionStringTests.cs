@@ -20,6 +20,13 @@ namespace DJinUtils.Tests
         }
 
         [Fact]
+        public void ValueContainingEqualsSignIsKeptWhole()
+        {
+            Assert.True(TryGet("server=db1;database=Air;user id=sa;pwd=ab=c;trusted_connection=False", out var result));
+            Assert.Contains(";Password=ab=c;", result);
+        }
+
+        [Fact]
         public void NoHostStringGivesTrueAndNull()
         {
             Assert.True(TryGet(null, out var result));

@@ -23,9 +23,8 @@ namespace DJinUtils.Helpers
                     return true;
                 }
 
-                // Values that contain '=' are cut at the first '=', because only element 1 is
-                // read.
-                var parts = connStr.Split(';').Select(x => x.Split('=')).ToList();
+                // Each part is split at its first '=' only, so a value may contain '='.
+                var parts = connStr.Split(';').Select(x => x.Split(new[] { '=' }, 2)).ToList();
 
                 parts.ForEach(x =>
                 {
