@@ -33,7 +33,7 @@ namespace DJinUtils.Helpers
         /// </summary>
         private static IntPtr ChildHwndSourceHook(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled)
         {
-            if (msg == 0x0087)
+            if (msg == WM_GETDLGCODE)
             {
                 handled = true;
                 // Tab is not requested, so Tab still moves focus between WinForms controls.
